@@ -1,0 +1,7 @@
+// The host: does the engine's part.
+public static class Program
+{
+	public static void Main ()
+	{
+	}
+}

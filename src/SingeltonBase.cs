@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class SingeltonBase<T> : MonoBehaviour where T : MonoBehaviour
+{
+	static T instance;
+
+	/// <summary>
+	/// The T in the scene, else a new GameObject holding one; looked up again once its object is destroyed.
+	/// </summary>
+	public static T Instance {
+		get {
+			if (!instance) {
+				instance = FindObjectOfType<T> ();
+				if (!instance)
+					instance = new GameObject (typeof (T).Name).AddComponent<T> ();
+			}
+			return instance;
+		}
+	}
+}

@@ -1,0 +1,29 @@
+// Stand-in for the Prime31 Twitter plug-in (a sign-in service): the host reports the logins,
+// and a posted status is printed.
+using System;
+
+namespace Prime31
+{
+	public static class TwitterManager
+	{
+		public static event Action<string> loginSucceededEvent;
+		public static event Action<string> loginFailedEvent;
+
+		/// <summary>
+		/// An empty user name fails.
+		/// </summary>
+		public static void login (string username)
+		{
+			if (string.IsNullOrEmpty (username)) {
+				loginFailedEvent?.Invoke ("no user name");
+			} else {
+				loginSucceededEvent?.Invoke (username);
+			}
+		}
+
+		public static void postStatus (string status)
+		{
+			Console.WriteLine ("Twitter status posted: " + status);
+		}
+	}
+}

@@ -1,0 +1,291 @@
+// Stand-in for the Unity engine: only the members that the game's scripts call, run by the host
+// in example/Program.cs. Awake and OnEnable run when a component is added, Start on the next frame.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		public virtual string name { get; set; }
+
+		public static implicit operator bool (Object checkedObject)
+		{
+			return checkedObject != null && checkedObject.alive;
+		}
+
+		internal virtual bool alive { get { return true; } }
+
+		public static void Destroy (Object destroyed)
+		{
+			foreach (GameObject part in ((GameObject)destroyed).Hierarchy ().ToList ()) {
+				if (part.activeInHierarchy)
+					part.SendMessage ("OnDisable");
+				GameObject.scene.Remove (part);
+			}
+		}
+
+		public static Object Instantiate (Object original)
+		{
+			GameObject source = (GameObject)original;
+			GameObject copy = new GameObject (source.name);
+			copy.tag = source.tag;
+			foreach (Transform child in source.transform.children)
+				((GameObject)Instantiate (child.gameObject)).transform.SetParent (copy.transform);
+			foreach (Component part in source.components)
+				copy.Add ((Component)part.MemberwiseClone ());
+			return copy;
+		}
+
+		public static T FindObjectOfType<T> ()
+		{
+			return GameObject.scene.Select (found => found.GetComponent<T> ()).FirstOrDefault (found => found != null);
+		}
+	}
+
+	public class GameObject : Object
+	{
+		internal static List<GameObject> scene = new List<GameObject> ();
+		internal List<Component> components = new List<Component> ();
+		public string tag = "Untagged";
+		public Transform transform;
+		public bool activeSelf { get; private set; }
+
+		public GameObject (string name)
+		{
+			this.name = name;
+			activeSelf = true;
+			transform = new Transform { gameObject = this };
+			scene.Add (this);
+		}
+
+		internal override bool alive { get { return scene.Contains (this); } }
+
+		internal bool activeInHierarchy {
+			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+		}
+
+		internal IEnumerable<GameObject> Hierarchy ()
+		{
+			return new GameObject[] { this }.Concat (transform.children.SelectMany (child => child.gameObject.Hierarchy ()));
+		}
+
+		public T GetComponent<T> ()
+		{
+			return components.OfType<T> ().FirstOrDefault ();
+		}
+
+		public T AddComponent<T> () where T : Component
+		{
+			return (T)Add (Activator.CreateInstance<T> ());
+		}
+
+		internal Component Add (Component added)
+		{
+			added.gameObject = this;
+			components.Add (added);
+			added.Call ("Awake");
+			if (activeInHierarchy)
+				added.Call ("OnEnable");
+			MonoBehaviour.starting.Add (added);
+			return added;
+		}
+
+		public void SetActive (bool value)
+		{
+			List<GameObject> before = Hierarchy ().Where (part => part.activeInHierarchy).ToList ();
+			activeSelf = value;
+			foreach (GameObject part in Hierarchy ().ToList ()) {
+				if (part.activeInHierarchy != before.Contains (part))
+					part.SendMessage (value ? "OnEnable" : "OnDisable");
+			}
+		}
+
+		public static GameObject Find (string name)
+		{
+			return scene.FirstOrDefault (found => found.name == name && found.activeInHierarchy);
+		}
+
+		public static GameObject FindWithTag (string tag)
+		{
+			return scene.FirstOrDefault (found => found.tag == tag && found.activeInHierarchy);
+		}
+
+		public void SendMessage (string methodName, object value = null)
+		{
+			foreach (Component part in components.ToList ())
+				part.Call (methodName, value);
+		}
+	}
+
+	public class Component : Object
+	{
+		public GameObject gameObject { get; internal set; }
+		public Transform transform { get { return gameObject.transform; } }
+		public override string name { get { return gameObject.name; } }
+		internal override bool alive { get { return gameObject; } }
+
+		public T GetComponent<T> ()
+		{
+			return gameObject.GetComponent<T> ();
+		}
+
+		// Reaches private methods by name, as the engine's messages do.
+		internal void Call (string methodName, object value = null)
+		{
+			MethodInfo method = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (method != null)
+				method.Invoke (this, method.GetParameters ().Length == 0 ? null : new object[] { value });
+		}
+	}
+
+	public class Transform : Component
+	{
+		internal Transform parent;
+		internal List<Transform> children = new List<Transform> ();
+
+		public Transform GetChild (int index)
+		{
+			return children [index];
+		}
+
+		public Transform FindChild (string name)
+		{
+			return children.FirstOrDefault (child => child.name == name);
+		}
+
+		public void SetParent (Transform newParent)
+		{
+			parent = newParent;
+			newParent.children.Add (this);
+		}
+	}
+
+	public class Behaviour : Component
+	{
+		public bool enabled = true;
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal static List<Component> starting = new List<Component> ();
+		static List<(float time, MonoBehaviour target, string methodName)> invokes = new List<(float, MonoBehaviour, string)> ();
+		static float clock;
+
+		public void Invoke (string methodName, float time)
+		{
+			invokes.Add ((clock + time, this, methodName));
+		}
+
+		// The host's frame: the queued Start calls, then the clock moves on and the due Invokes run.
+		public static void Step (float seconds)
+		{
+			foreach (Component part in starting.ToList ()) {
+				starting.Remove (part);
+				if (part)
+					part.Call ("Start");
+			}
+			clock += seconds;
+			foreach ((float time, MonoBehaviour target, string methodName) call in invokes.ToList ()) {
+				if (call.time <= clock && invokes.Remove (call) && call.target)
+					call.target.Call (call.methodName);
+			}
+		}
+	}
+
+	public class Camera : Behaviour
+	{
+		public static Camera main { get { return GameObject.FindWithTag ("MainCamera").GetComponent<Camera> (); } }
+	}
+
+	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera }
+
+	public class Canvas : Behaviour
+	{
+		public RenderMode renderMode;
+		public Camera worldCamera;
+	}
+
+	public class SerializeField : Attribute
+	{
+	}
+
+	public static class Debug
+	{
+		public static void Log (object message)
+		{
+			Console.WriteLine (message);
+		}
+
+		public static void LogError (object message)
+		{
+			Console.WriteLine ("Error: " + message);
+		}
+	}
+
+	public static class Application
+	{
+		// The phone would open the page.
+		public static void OpenURL (string url)
+		{
+			Console.WriteLine ("OpenURL " + url);
+		}
+	}
+
+	public static class Resources
+	{
+		static Dictionary<string, Object> assets = new Dictionary<string, Object> ();
+
+		// A prefab that the host built, taken out of the scene.
+		public static void Add (string path, GameObject prefab)
+		{
+			assets [path] = prefab;
+			Object.Destroy (prefab);
+		}
+
+		public static Object Load (string path)
+		{
+			return assets [path];
+		}
+	}
+
+	// The device's storage, in memory.
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, int> stored = new Dictionary<string, int> ();
+
+		public static int GetInt (string key, int defaultValue)
+		{
+			return stored.TryGetValue (key, out int value) ? value : defaultValue;
+		}
+
+		public static void SetInt (string key, int value)
+		{
+			stored [key] = value;
+		}
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public class Text : Behaviour
+	{
+		public string text;
+	}
+
+	public class Image : Behaviour
+	{
+	}
+
+	public class Toggle : Behaviour
+	{
+		public bool isOn;
+	}
+
+	public class InputField : Behaviour
+	{
+		public string text;
+	}
+}
