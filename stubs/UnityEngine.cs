@@ -20,11 +20,12 @@ namespace UnityEngine
 
 		public static void Destroy (Object destroyed)
 		{
-			foreach (GameObject part in ((GameObject)destroyed).Hierarchy ().ToList ()) {
-				if (part.activeInHierarchy)
-					part.SendMessage ("OnDisable");
-				GameObject.scene.Remove (part);
-			}
+			GameObject target = (GameObject)destroyed;
+			if (target.activeInHierarchy)
+				target.SendMessage ("OnDisable");
+			foreach (Transform child in target.transform.children)
+				Destroy (child.gameObject);
+			GameObject.scene.Remove (target);
 		}
 
 		public static Object Instantiate (Object original)
@@ -67,11 +68,6 @@ namespace UnityEngine
 			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		internal IEnumerable<GameObject> Hierarchy ()
-		{
-			return new GameObject[] { this }.Concat (transform.children.SelectMany (child => child.gameObject.Hierarchy ()));
-		}
-
 		public T GetComponent<T> ()
 		{
 			return components.OfType<T> ().FirstOrDefault ();
@@ -95,12 +91,9 @@ namespace UnityEngine
 
 		public void SetActive (bool value)
 		{
-			List<GameObject> before = Hierarchy ().Where (part => part.activeInHierarchy).ToList ();
+			if (value != activeSelf)
+				SendMessage (value ? "OnEnable" : "OnDisable");
 			activeSelf = value;
-			foreach (GameObject part in Hierarchy ().ToList ()) {
-				if (part.activeInHierarchy != before.Contains (part))
-					part.SendMessage (value ? "OnEnable" : "OnDisable");
-			}
 		}
 
 		public static GameObject Find (string name)
