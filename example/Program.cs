@@ -18,27 +18,21 @@ public static class Program
 		while ((line = Console.ReadLine ()) != null) {
 			string[] words = line.Split (' ', 3);
 			float seconds = 0;
-			try {
-				if (words [0] == "type") {
-					GameObject.Find (words [1]).GetComponent<InputField> ().text = words [2];
-				} else if (words [0] == "login") {
-					TwitterManager.login (words.Length > 1 ? words [1] : "");
-				} else if (words [0] == "wait") {
-					seconds = float.Parse (words [1], CultureInfo.InvariantCulture);
-				} else {
-					GameObject.Find (words [0]).SendMessage (words [1], words.Length > 2 ? int.Parse (words [2]) : null);
-				}
-				MonoBehaviour.Step (seconds);
-			} catch (Exception error) {
-				Console.WriteLine ("Error: " + error.GetBaseException ().Message);
+			if (words [0] == "type") {
+				GameObject.Find (words [1]).GetComponent<InputField> ().text = words [2];
+			} else if (words [0] == "login") {
+				TwitterManager.login (words.Length > 1 ? words [1] : "");
+			} else if (words [0] == "wait") {
+				seconds = float.Parse (words [1], CultureInfo.InvariantCulture);
+			} else {
+				GameObject.Find (words [0]).SendMessage (words [1], words.Length > 2 ? int.Parse (words [2]) : null);
 			}
+			MonoBehaviour.Step (seconds);
 			PrintScene ();
 		}
 	}
 
-	/// <summary>
-	/// Destroys any earlier scene, builds the new one and runs its first frame.
-	/// </summary>
+	// Destroys any earlier scene, builds the new one and runs its first frame.
 	public static void BuildScene ()
 	{
 		foreach (GameObject old in GameObject.scene.Where (found => found.transform.parent == null).ToList ())
@@ -95,9 +89,6 @@ public static class Program
 		return made;
 	}
 
-	/// <summary>
-	/// An object a line, indented by level: "(hidden)" when inactive, then its UI state.
-	/// </summary>
 	public static void PrintScene ()
 	{
 		foreach (GameObject root in GameObject.scene.Where (found => found.transform.parent == null))

@@ -8,9 +8,6 @@ public static class UserPrefs
 	public static int totalCoins;
 	public static bool[] playerUnlockArray = { true, false, false };
 
-	/// <summary>
-	/// Writes all but the build flag to PlayerPrefs.
-	/// </summary>
 	public static void Save ()
 	{
 		PlayerPrefs.SetInt ("isRatesUS", isRatesUS ? 1 : 0);
@@ -20,9 +17,6 @@ public static class UserPrefs
 			PlayerPrefs.SetInt ("playerUnlock" + i, playerUnlockArray [i] ? 1 : 0);
 	}
 
-	/// <summary>
-	/// Reads the saved values back; the first character is unlocked from the start.
-	/// </summary>
 	public static void Load ()
 	{
 		isRatesUS = PlayerPrefs.GetInt ("isRatesUS", 0) == 1;

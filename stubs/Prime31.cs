@@ -9,9 +9,6 @@ namespace Prime31
 		public static event Action<string> loginSucceededEvent;
 		public static event Action<string> loginFailedEvent;
 
-		/// <summary>
-		/// An empty user name fails.
-		/// </summary>
 		public static void login (string username)
 		{
 			if (string.IsNullOrEmpty (username)) {

@@ -125,7 +125,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T> ();
 		}
 
-		// Reaches private methods by name, as the engine's messages do.
 		internal void Call (string methodName, object value = null)
 		{
 			MethodInfo method = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -172,7 +171,7 @@ namespace UnityEngine
 			invokes.Add ((clock + time, this, methodName));
 		}
 
-		// The host's frame: the queued Start calls, then the clock moves on and the due Invokes run.
+		// The host's frame.
 		public static void Step (float seconds)
 		{
 			foreach (Component part in starting.ToList ()) {
@@ -220,7 +219,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		// The phone would open the page.
 		public static void OpenURL (string url)
 		{
 			Console.WriteLine ("OpenURL " + url);
@@ -231,7 +229,6 @@ namespace UnityEngine
 	{
 		static Dictionary<string, Object> assets = new Dictionary<string, Object> ();
 
-		// A prefab that the host built, taken out of the scene.
 		public static void Add (string path, GameObject prefab)
 		{
 			assets [path] = prefab;
@@ -244,7 +241,6 @@ namespace UnityEngine
 		}
 	}
 
-	// The device's storage, in memory.
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, int> stored = new Dictionary<string, int> ();
