@@ -1,5 +1,4 @@
-// The host: does the engine's part. It builds what the game's scene and the TweetPopup prefab hold,
-// then reads a command a line from standard input, runs a frame after each and prints the scene.
+// The host, doing the engine's part: builds the scene, then runs a frame for each command typed.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -80,7 +79,7 @@ public static class Program
 		MonoBehaviour.Step (0);
 	}
 
-	static GameObject Make (string name, GameObject parent = null, string tag = "Untagged")
+	static GameObject Make (string name, GameObject parent = null, string tag = null)
 	{
 		GameObject made = new GameObject (name);
 		made.tag = tag;

@@ -4,9 +4,7 @@ public class SingeltonBase<T> : MonoBehaviour where T : MonoBehaviour
 {
 	static T instance;
 
-	/// <summary>
-	/// The T in the scene, else a new GameObject holding one; looked up again once its object is destroyed.
-	/// </summary>
+	// The T in the scene, else a new one; looked up again once its object is destroyed.
 	public static T Instance {
 		get {
 			if (!instance) {

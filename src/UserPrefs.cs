@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static class UserPrefs
 {
-	public static bool isAmazonBuild = false;
+	public static bool isAmazonBuild;
 	public static bool isRatesUS;
 	public static int playerID;
 	public static int totalCoins;

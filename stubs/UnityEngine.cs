@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: only the members that the game's scripts call, run by the host
-// in example/Program.cs. Awake and OnEnable run when a component is added, Start on the next frame.
+// Stand-in for the Unity engine: only the members that the game's scripts call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,12 +10,11 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
+		// A destroyed object, or a component on one, tests false.
 		public static implicit operator bool (Object checkedObject)
 		{
-			return checkedObject != null && checkedObject.alive;
+			return checkedObject != null && GameObject.scene.Contains (checkedObject as GameObject ?? ((Component)checkedObject).gameObject);
 		}
-
-		internal virtual bool alive { get { return true; } }
 
 		public static void Destroy (Object destroyed)
 		{
@@ -50,7 +48,7 @@ namespace UnityEngine
 	{
 		internal static List<GameObject> scene = new List<GameObject> ();
 		internal List<Component> components = new List<Component> ();
-		public string tag = "Untagged";
+		public string tag;
 		public Transform transform;
 		public bool activeSelf { get; private set; }
 
@@ -61,8 +59,6 @@ namespace UnityEngine
 			transform = new Transform { gameObject = this };
 			scene.Add (this);
 		}
-
-		internal override bool alive { get { return scene.Contains (this); } }
 
 		internal bool activeInHierarchy {
 			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -116,9 +112,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
-		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } }
-		internal override bool alive { get { return gameObject; } }
 
 		public T GetComponent<T> ()
 		{
@@ -200,9 +194,7 @@ namespace UnityEngine
 		public Camera worldCamera;
 	}
 
-	public class SerializeField : Attribute
-	{
-	}
+	public class SerializeField : Attribute { }
 
 	public static class Debug
 	{
@@ -259,22 +251,11 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-	public class Text : Behaviour
-	{
-		public string text;
-	}
+	public class Text : Behaviour { public string text; }
 
-	public class Image : Behaviour
-	{
-	}
+	public class Image : Behaviour { }
 
-	public class Toggle : Behaviour
-	{
-		public bool isOn;
-	}
+	public class Toggle : Behaviour { public bool isOn; }
 
-	public class InputField : Behaviour
-	{
-		public string text;
-	}
+	public class InputField : Behaviour { public string text; }
 }

@@ -20,6 +20,8 @@ public class Tests
 		Program.BuildScene ();
 	}
 
+	string Log { get { return output.ToString (); } }
+
 	void Click (string name, string method, object value = null)
 	{
 		GameObject.Find (name).SendMessage (method, value);
@@ -30,7 +32,7 @@ public class Tests
 	{
 		output.GetStringBuilder ().Clear ();
 		Program.PrintScene ();
-		return output.ToString ();
+		return Log;
 	}
 
 	[Fact]
@@ -46,9 +48,9 @@ public class Tests
 		Click ("btn_Star3", "BtnOnClick");
 		MonoBehaviour.Step (0.4f);
 		Assert.Contains ("    Image3 on\n    Image4 off\n", Scene ());
-		Assert.DoesNotContain ("OpenURL", output.ToString ());
+		Assert.DoesNotContain ("OpenURL", Log);
 		MonoBehaviour.Step (0.1f);
-		Assert.Contains ("RateUS:Rate\nOpenURL market://details?id=com.example.citygame\nPlay sound LEVELCOMPLETIONSOUND\nGame state LEVELCOMPLETE\n", output.ToString ());
+		Assert.Contains ("RateUS:Rate\nOpenURL market://details?id=com.example.citygame\nPlay sound LEVELCOMPLETIONSOUND\nGame state LEVELCOMPLETE\n", Log);
 		Assert.Null (GameObject.FindWithTag ("RateUs"));
 		UserPrefs.Load ();
 		Assert.True (UserPrefs.isRatesUS);
@@ -61,7 +63,7 @@ public class Tests
 		Click ("btn_Review", "BtnOnClick");
 		Assert.Contains ("    Image1 off\n", Scene ());
 		MonoBehaviour.Step (0.5f);
-		Assert.Contains ("RateUS:Rate\nOpenURL amzn://apps/android?p=com.example.citygame\n", output.ToString ());
+		Assert.Contains ("RateUS:Rate\nOpenURL amzn://apps/android?p=com.example.citygame\n", Log);
 	}
 
 	[Theory]
@@ -70,7 +72,7 @@ public class Tests
 	public void LaterAndCancelCloseTheDialogAndCompleteTheLevel (string button)
 	{
 		Click ("btn_" + button, "BtnOnClick");
-		Assert.Contains ("RateUS:" + button + "\nPlay sound LEVELCOMPLETIONSOUND\nGame state LEVELCOMPLETE\n", output.ToString ());
+		Assert.Contains ("RateUS:" + button + "\nPlay sound LEVELCOMPLETIONSOUND\nGame state LEVELCOMPLETE\n", Log);
 		Assert.Null (GameObject.FindWithTag ("RateUs"));
 	}
 
@@ -78,9 +80,44 @@ public class Tests
 	public void NeverClosesTheDialogForGood ()
 	{
 		Click ("btn_Never", "BtnOnClick");
-		Assert.Contains ("RateUS:Never", output.ToString ());
-		Assert.DoesNotContain ("Game state", output.ToString ());
+		Assert.Contains ("RateUS:Never", Log);
+		Assert.DoesNotContain ("Game state", Log);
 		Assert.Null (GameObject.FindWithTag ("RateUs"));
 		Assert.True (Variables.neverRateUs && UserPrefs.isRatesUS);
+	}
+
+	[Fact]
+	public void ChoiceScreenOpensOnTheSavedCharacterUnlocksAndCoins ()
+	{
+		UserPrefs.playerID = 2;
+		UserPrefs.totalCoins = 750;
+		UserPrefs.playerUnlockArray = new bool[] { true, true, false };
+		UserPrefs.Save ();
+		UserPrefs.playerID = 0;
+		Program.BuildScene ();
+		Canvas canvas = GameObject.Find ("PlayerMenu").GetComponent<Canvas> ();
+		Assert.True (canvas.renderMode == RenderMode.ScreenSpaceCamera && canvas.worldCamera == Camera.main);
+		string scene = Scene ();
+		Assert.Contains ("  Player0 (hidden)\n  Player1 (hidden)\n  Player2\n", scene);
+		Assert.Contains ("  btn_Player1\n    Lock (hidden)\n  btn_Player2\n    Lock\n", scene);
+		Assert.Contains ("1000 Coins?\"\n    Coins\n  TotalCoins \"750\"\n", scene);
+		Assert.Contains ("  playerThreeDefault Image off\n  playerThreeSelect\n  playerThreeSelectCoins\n  playerTwoSelectVide Image off\n", scene);
+	}
+
+	[Fact]
+	public void ChoosingACharacterShowsItWithItsOffer ()
+	{
+		Click ("PlayerMenu", "onBtnClick", 1);
+		Assert.Contains ("Play sound BUTTONCLICKSOUND", Log);
+		string scene = Scene ();
+		Assert.Contains ("  Player0 (hidden)\n  Player1\n", scene);
+		Assert.Contains ("Video\"\n    Coins Image off\n", scene);
+		Assert.Contains ("  playerTwoDefault Image off\n  playerTwoSelect\n  playerThreeDefault\n", scene);
+		Click ("PlayerMenu", "onBtnClick", 2);
+		Assert.Contains ("  Player1 (hidden)\n  Player2\n", Scene ());
+		Assert.Contains ("Coins?\"\n    Coins\n", Log);
+		Click ("PlayerMenu", "onBtnClick", 0);
+		Assert.Contains ("  BuyPanel (hidden)\n", Scene ());
+		Assert.Contains ("  playerOneDefault Image off\n  playerOneSelect\n  playerTwoDefault\n", Log);
 	}
 }
