@@ -49,7 +49,6 @@ public static class Program
 		field.AddComponent<InputField> ();
 		field.AddComponent<SocialManagerLocalize> ();
 		Resources.Add ("uGUIMenus/TweetPopup", popup);
-
 		GameObject rateUs = Make ("RateUs", null, "RateUs");
 		GameObject stars = Make ("StarsPanel", rateUs, "StarsPanel");
 		for (int i = 1; i <= 5; i++) {
@@ -58,7 +57,6 @@ public static class Program
 		}
 		foreach (string button in new string[] { "btn_Never", "btn_Later", "btn_Cancel", "btn_Review" })
 			Make (button, rateUs).AddComponent<LevelRateUsListener> ();
-
 		GameObject models = Make ("MenuPlayers");
 		GameObject menu = Make ("PlayerMenu");
 		menu.AddComponent<Canvas> ();

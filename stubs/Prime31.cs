@@ -1,5 +1,4 @@
-// Stand-in for the Prime31 Twitter plug-in (a sign-in service): the host reports the logins,
-// and a posted status is printed.
+// Stand-in for the Prime31 Twitter plug-in (a sign-in service): logins come from the host.
 using System;
 
 namespace Prime31

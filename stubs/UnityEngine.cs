@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
-		// A destroyed object, or a component on one, tests false.
 		public static implicit operator bool (Object checkedObject)
 		{
 			return checkedObject != null && GameObject.scene.Contains (checkedObject as GameObject ?? ((Component)checkedObject).gameObject);
@@ -50,12 +49,11 @@ namespace UnityEngine
 		internal List<Component> components = new List<Component> ();
 		public string tag;
 		public Transform transform;
-		public bool activeSelf { get; private set; }
+		public bool activeSelf { get; private set; } = true;
 
 		public GameObject (string name)
 		{
 			this.name = name;
-			activeSelf = true;
 			transform = new Transform { gameObject = this };
 			scene.Add (this);
 		}

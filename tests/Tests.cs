@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Prime31;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -93,7 +94,7 @@ public class Tests
 		UserPrefs.totalCoins = 750;
 		UserPrefs.playerUnlockArray = new bool[] { true, true, false };
 		UserPrefs.Save ();
-		UserPrefs.playerID = 0;
+		UserPrefs.playerID = UserPrefs.totalCoins = 0;
 		Program.BuildScene ();
 		Canvas canvas = GameObject.Find ("PlayerMenu").GetComponent<Canvas> ();
 		Assert.True (canvas.renderMode == RenderMode.ScreenSpaceCamera && canvas.worldCamera == Camera.main);
@@ -119,5 +120,38 @@ public class Tests
 		Click ("PlayerMenu", "onBtnClick", 0);
 		Assert.Contains ("  BuyPanel (hidden)\n", Scene ());
 		Assert.Contains ("  playerOneDefault Image off\n  playerOneSelect\n  playerTwoDefault\n", Log);
+	}
+
+	[Fact]
+	public void LoginOpensOnePrefilledPopupAndAFailedLoginNone ()
+	{
+		TwitterManager.login ("");
+		Assert.Contains ("Twitter login failed", Log);
+		Assert.Null (GameObject.FindWithTag ("TweetPopup"));
+		TwitterManager.login ("bob");
+		TwitterManager.login ("bob");
+		MonoBehaviour.Step (0);
+		Assert.Equal (2, Scene ().Split ("TweetPopup\n  TweetField \"Be a").Length);
+	}
+
+	[Fact]
+	public void PostingSendsTheTypedTextAndClosesThePopup ()
+	{
+		TwitterManager.login ("bob");
+		GameObject.Find ("TweetField").GetComponent<InputField> ().text = "Level done";
+		Click ("TweetField", "saveTweetText");
+		Click ("TweetField", "postTweet");
+		Assert.Contains ("Twitter status posted: Level done", Log);
+		Assert.Null (GameObject.FindWithTag ("TweetPopup"));
+	}
+
+	[Fact]
+	public void ClosingThePopupEndsItsLoginCallbacks ()
+	{
+		TwitterManager.login ("bob");
+		Click ("btn_Tweet", "hideTwitterDialogue");
+		Assert.Null (GameObject.FindWithTag ("TweetPopup"));
+		TwitterManager.login ("bob");
+		Assert.Equal (3, Log.Split ("Successfully").Length);
 	}
 }

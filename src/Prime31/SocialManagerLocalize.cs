@@ -20,12 +20,14 @@ namespace Prime31
 		void OnEnable()
 		{
 			TwitterManager.loginSucceededEvent += loginSucceeded;
+			TwitterManager.loginFailedEvent += loginFailed;
 		}
 		
 		
 		void OnDisable()
 		{
 			TwitterManager.loginSucceededEvent -= loginSucceeded;
+			TwitterManager.loginFailedEvent -= loginFailed;
 		}
 
 
