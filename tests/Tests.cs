@@ -53,6 +53,7 @@ public class Tests
 		MonoBehaviour.Step (0.1f);
 		Assert.Contains ("RateUS:Rate\nOpenURL market://details?id=com.example.citygame\nPlay sound LEVELCOMPLETIONSOUND\nGame state LEVELCOMPLETE\n", Log);
 		Assert.Null (GameObject.FindWithTag ("RateUs"));
+		UserPrefs.isRatesUS = false;
 		UserPrefs.Load ();
 		Assert.True (UserPrefs.isRatesUS);
 	}
