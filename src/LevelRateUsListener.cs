@@ -19,8 +19,10 @@ public class LevelRateUsListener : MonoBehaviour
 				if (name.Equals ("btn_Never")) {
 						GAManager.Instance.LogDesignEvent ("RateUS:Never");
 						Destroy (GameObject.FindWithTag ("RateUs"));
+						GameManager.Instance.ChangeState (GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
 						Variables.neverRateUs = true;
 						UserPrefs.isRatesUS = true;
+						UserPrefs.Save ();
 				} else if (name.Equals ("btn_Later")) {
 						GAManager.Instance.LogDesignEvent ("RateUS:Later");
 						Destroy (GameObject.FindWithTag ("RateUs"));

@@ -71,7 +71,8 @@ public class Tests
 	[Theory]
 	[InlineData ("Later")]
 	[InlineData ("Cancel")]
-	public void LaterAndCancelCloseTheDialogAndCompleteTheLevel (string button)
+	[InlineData ("Never")]
+	public void LaterCancelAndNeverCloseTheDialogAndCompleteTheLevel (string button)
 	{
 		Click ("btn_" + button, "BtnOnClick");
 		Assert.Contains ("RateUS:" + button + "\nPlay sound LEVELCOMPLETIONSOUND\nGame state LEVELCOMPLETE\n", Log);
@@ -82,9 +83,6 @@ public class Tests
 	public void NeverClosesTheDialogForGood ()
 	{
 		Click ("btn_Never", "BtnOnClick");
-		Assert.Contains ("RateUS:Never", Log);
-		Assert.DoesNotContain ("Game state", Log);
-		Assert.Null (GameObject.FindWithTag ("RateUs"));
 		Assert.True (Variables.neverRateUs && UserPrefs.isRatesUS);
 	}
 
